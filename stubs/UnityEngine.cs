@@ -69,17 +69,26 @@ namespace UnityEngine
             {
                 return;
             }
+            if (value)
+            {
+                EnableBehaviours();
+                return;
+            }
             foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
             {
-                if (value)
-                {
-                    Engine.Enable(behaviour);
-                }
-                else if (behaviour.enabledNow)
+                if (behaviour.enabledNow)
                 {
                     behaviour.enabledNow = false;
                     Engine.Call(behaviour, "OnDisable");
                 }
+            }
+        }
+
+        internal void EnableBehaviours()
+        {
+            foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
+            {
+                Engine.Enable(behaviour);
             }
         }
 
@@ -431,12 +440,9 @@ namespace UnityEngine
             }
             foreach (var o in objects.ToList())
             {
-                foreach (var behaviour in o.components.OfType<MonoBehaviour>().ToList())
+                if (o.activeSelf)
                 {
-                    if (o.activeSelf)
-                    {
-                        Enable(behaviour);
-                    }
+                    o.EnableBehaviours();
                 }
             }
             // The player sees a scene, and can press its buttons, only after its first frame.
@@ -455,7 +461,7 @@ namespace UnityEngine
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours)
             {
-                if (behaviour.enabledNow && !behaviour.started && !behaviour.gameObject.destroyed)
+                if (behaviour.enabledNow && !behaviour.started)
                 {
                     behaviour.started = true;
                     Call(behaviour, "Start");
@@ -463,7 +469,7 @@ namespace UnityEngine
             }
             foreach (var behaviour in behaviours)
             {
-                if (behaviour.enabledNow && behaviour.started && !behaviour.gameObject.destroyed)
+                if (behaviour.enabledNow && behaviour.started)
                 {
                     Call(behaviour, "Update");
                 }
