@@ -13,6 +13,7 @@ public class Loading : MonoBehaviour {
     }
 	// Use this for initialization
 	void Start () {
+        Time.timeScale = 1;
         StartCoroutine(loading());
 	}
 	

@@ -286,6 +286,11 @@ public class JobTests : GameTest
         Do("click BackButton.PauseAds", "click PauseMenu.GotoHome");
         Assert.Equal("Loading", Engine.sceneName);
         Assert.Equal(1, Time.timeScale);
+
+        // The complete panel keeps the time scale at 0 every frame; Loading restores it.
+        Play("MissionMode", 1, "DayTime");
+        Do("enter Rover Checkpoint1", "click GotoHome.Home", "wait 5");
+        Assert.Equal("MainMenu", Engine.sceneName);
     }
 
     [Fact]
