@@ -80,6 +80,7 @@ public static class Program
             Console.WriteLine("No active object named " + (first ? b : a));
             return;
         }
+        Engine.StartPending();
         second.SendMessage("OnTriggerEnter", first.GetComponent<Collider>());
         first.SendMessage("OnTriggerEnter", second.GetComponent<Collider>());
         Engine.Frame();

@@ -32,14 +32,15 @@ public class ChangeCamera : MonoBehaviour
     public GameObject car3RL;
     public GameObject car3RR;
     /// <summary>
-    /// Static, so the view state is shared and survives scene loads; only ChangeCam changes it, so
-    /// a new scene can start with it still true.
+    /// Static, so the view state is shared; Start clears it, as each scene opens in the rcccam
+    /// view.
     /// </summary>
     public static bool cameraChanged = false;
 
     // Use this for initialization
     void Start()
     {
+        cameraChanged = false;
     }
 
     // Update is called once per frame

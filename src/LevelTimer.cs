@@ -25,7 +25,8 @@ public class LevelTimer : MonoBehaviour
 
 		void Update ()
 		{
-				startTime -= Time.deltaTime;
+				// Play freezes at five seconds left, so the rest counts in real time.
+				startTime -= startTime <= 5 ? Time.unscaledDeltaTime : Time.deltaTime;
 				// Whole seconds split as minutes and remainder: 65.4 shows "1:5", seconds
 				// unpadded.
 				string minutes = ((int)startTime / 60).ToString ();

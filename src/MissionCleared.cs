@@ -13,10 +13,11 @@ public class MissionCleared : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any collider entering the trigger sets the flag, not only the car, and nothing in this class
-	/// clears it.
+	/// Only the car entering the trigger sets the flag, and nothing in this class clears it.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
-		MissionGamePlay.missionCleared = true;
+		if (other.gameObject == car) {
+			MissionGamePlay.missionCleared = true;
+		}
 	}
 }

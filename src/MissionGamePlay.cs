@@ -766,10 +766,10 @@ public class MissionGamePlay : MonoBehaviour {
 		missionCleared = false;
 		timeAssigned = false;
 		doThingsOneTime = false;
-		// Saved progress is written only when the button number is 0 or equals the saved number.
-		// For example, saved 5 and button 5 with levelNumber 5 gives button 6 and saved 6. Button
-		// 3 with saved 5 only moves the button to 4.
-		if (MainMenu.lvlButtonNumber == 0 || MainMenu.lvlButtonNumber == PlayerPrefs.GetInt ("LevelNumber")) {
+		// Saved progress is written only when the button number equals the saved number, so a
+		// replayed level never lowers it. For example, saved 5 and button 5 with levelNumber 5
+		// gives button 6 and saved 6. Button 3 with saved 5 only moves the button to 4.
+		if (MainMenu.lvlButtonNumber == PlayerPrefs.GetInt ("LevelNumber")) {
 			MainMenu.lvlButtonNumber++;
 			PlayerPrefs.SetInt ("LevelNumber", levelNumber + 1);
 		} else {

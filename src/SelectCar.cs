@@ -32,8 +32,8 @@ public class SelectCar : MonoBehaviour {
     public GameObject btnAdCar2;
     public GameObject btnAdCar3;
     /// <summary>
-    /// Shared by both unlock methods. The first ad shown clears it, and after that neither method
-    /// does anything until Start runs again.
+    /// Cleared when an unlock ad is shown. Each unlock method shows its ad only while its own car
+    /// is locked.
     /// </summary>
     public static bool once;
     public static bool Adpa;
@@ -82,6 +82,7 @@ public class SelectCar : MonoBehaviour {
             car3.SetActive(false);
             if (addForCar2Viewed == true)
             {
+                btnAdCar2.SetActive(false);
                 lockedText.SetActive(false);
                 additionalText.SetActive(false);
                 selectButton.GetComponent<Button>().interactable = true;
@@ -104,6 +105,7 @@ public class SelectCar : MonoBehaviour {
             car3.SetActive(true);
             if(addForCar3Viewed == true)
             {
+                btnAdCar3.SetActive(false);
                 lockedText.SetActive(false);
                 additionalText.SetActive(false);
                 selectButton.GetComponent<Button>().interactable = true;
@@ -146,7 +148,7 @@ public class SelectCar : MonoBehaviour {
 
     public void AddForCar2Viewed()
     {
-        if (once == true)
+        if (addForCar2Viewed == false)
         {
 
             // Tries Unity Ads first, then Heyzap, then AdMob. The car unlocks as soon as one ad is
@@ -174,7 +176,7 @@ public class SelectCar : MonoBehaviour {
 
     public void AddForCar3Viewed()
     {
-        if (once == true)
+        if (addForCar3Viewed == false)
         {
             if (Advertisement.IsReady())
             {

@@ -316,6 +316,8 @@ namespace UnityEngine
         public static float timeScale = 1;
 
         public static float deltaTime { get; internal set; }
+
+        public static float unscaledDeltaTime { get; internal set; }
     }
 
     // Kept in memory for the run.
@@ -454,12 +456,10 @@ namespace UnityEngine
             heldKeys.Add(key);
         }
 
-        public static void Frame()
+        // As in Unity, behaviours enabled since the last frame start before its physics and updates.
+        public static void StartPending()
         {
-            Time.deltaTime = FrameTime * Time.timeScale;
-            var waiting = coroutines.ToList();
-            var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (var behaviour in behaviours)
+            foreach (var behaviour in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
             {
                 if (behaviour.enabledNow && !behaviour.started)
                 {
@@ -467,6 +467,15 @@ namespace UnityEngine
                     Call(behaviour, "Start");
                 }
             }
+        }
+
+        public static void Frame()
+        {
+            Time.deltaTime = FrameTime * Time.timeScale;
+            Time.unscaledDeltaTime = FrameTime;
+            var waiting = coroutines.ToList();
+            StartPending();
+            var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours)
             {
                 if (behaviour.enabledNow && behaviour.started)

@@ -151,6 +151,8 @@ public class JobTests : GameTest
         Assert.Equal(Vector3.zero, Obj("Rover").GetComponent<Rigidbody>().velocity);
         Do("wait 1");
         Assert.Equal("Remaining Time : 48.98", Text("FinishTimeText"));
+        Do("enter Water Checkpoint2");
+        Assert.False(Active("MissionPanel"));
         Do("enter Rover Checkpoint2");
         Assert.True(Active("MissionPanel"));
         Assert.Equal(0, Time.timeScale);
@@ -213,10 +215,7 @@ public class JobTests : GameTest
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("0:4", Text("TimerText"));
         Ready(false, false, false);
-        for (int i = 0; i < 300 && LevelTimer.startTime > -0.1f; i++)
-        {
-            Do("click GotoHome.Resume");
-        }
+        Do("click GotoHome.Resume", "wait 5");
         string printed = Printed();
         Assert.Contains("AdMob banner MediumRectangle at BOTTOM_RIGHT", printed);
         Assert.Single(printed.Split('\n'), line => line == "StartApp interstitial");

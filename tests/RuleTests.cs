@@ -60,7 +60,7 @@ public class RuleTests : GameTest
     public void NextMissionSavesProgressOnlyFromTheSavedLevel()
     {
         // Button (0-based) and saved level before, then after.
-        foreach (var (button, saved, nextButton, nextSaved) in new[] { (0, 4, 1, 1), (3, 3, 4, 4), (2, 5, 3, 5) })
+        foreach (var (button, saved, nextButton, nextSaved) in new[] { (0, 4, 1, 4), (3, 3, 4, 4) })
         {
             PlayerPrefs.SetInt("LevelNumber", saved);
             Play("MissionMode", button + 1, "DayTime");
@@ -72,7 +72,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void GarageBrowsesWithinItsCarsAndUnlocksOneCarAVisit()
+    public void GarageBrowsesWithinItsCarsAndUnlocksEachCarByItsOwnAd()
     {
         Engine.Load("Garage");
         Do("click SelectCar.Previous");
@@ -88,15 +88,10 @@ public class RuleTests : GameTest
         Ready(true, false, false);
         Do("click SelectCar.AddForCar3Viewed");
         Assert.Equal("Car3", CarSelected.carSelected);
-        Ready(true, true, true);
-        Do("click SelectCar.Previous", "click SelectCar.AddForCar2Viewed");
-        Assert.True(Active("LockedText"));
-        Assert.False(Obj("SelectButton").GetComponent<Button>().interactable);
-
         Ready(false, true, false);
-        Engine.Load("Garage");
-        Do("click SelectCar.Next", "click SelectCar.AddForCar2Viewed");
+        Do("click SelectCar.Previous", "click SelectCar.AddForCar2Viewed");
         Assert.False(Active("LockedText"));
+        Assert.True(Obj("SelectButton").GetComponent<Button>().interactable);
         Assert.Equal("Car2", CarSelected.carSelected);
     }
 
