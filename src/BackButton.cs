@@ -39,8 +39,8 @@ public class BackButton : MonoBehaviour
 				Advertisement.Show ();
 				once = false;
 
-			} else if (Heyzap.HZInterstitialAd.isAvailable ()) {
-				Heyzap.HZInterstitialAd.show ();
+			} else if (Heyzap.HZInterstitialAd.IsAvailable ()) {
+				Heyzap.HZInterstitialAd.Show ();
 				once = false;
 			} else if (admob.Admob.Instance ().isInterstitialReady ()) {			
 				admob.Admob.Instance ().showInterstitial ();	

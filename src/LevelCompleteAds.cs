@@ -32,9 +32,9 @@ public class LevelCompleteAds : MonoBehaviour {
                 return;
             }
 
-            if (HZInterstitialAd.isAvailable())
+            if (HZInterstitialAd.IsAvailable())
             {
-                HZInterstitialAd.show();
+                HZInterstitialAd.Show();
 
                 once = false;
                 return;

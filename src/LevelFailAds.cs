@@ -28,9 +28,9 @@ public class LevelFailAds : MonoBehaviour
                 Advertisement.Show();
                 once = false;
             }
-            else if (Heyzap.HZInterstitialAd.isAvailable())
+            else if (Heyzap.HZInterstitialAd.IsAvailable())
             {
-                Heyzap.HZInterstitialAd.show();
+                Heyzap.HZInterstitialAd.Show();
                 once = false;
             }
             else if (admob.Admob.Instance().isInterstitialReady())

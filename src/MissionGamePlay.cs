@@ -798,8 +798,8 @@ public class MissionGamePlay : MonoBehaviour {
 			if (Advertisement.IsReady ()) {
 				Advertisement.Show ();
 				once = false;
-			} else if (Heyzap.HZInterstitialAd.isAvailable()) {
-				Heyzap.HZInterstitialAd.show();
+			} else if (Heyzap.HZInterstitialAd.IsAvailable()) {
+				Heyzap.HZInterstitialAd.Show();
 				once = false;
 			} else if (admob.Admob.Instance().isInterstitialReady()) {
 				admob.Admob.Instance().showInterstitial();
@@ -821,8 +821,8 @@ public class MissionGamePlay : MonoBehaviour {
 			if (Advertisement.IsReady ()) {
 				Advertisement.Show ();
 				once = false;
-			} else if (Heyzap.HZInterstitialAd.isAvailable()) {
-				Heyzap.HZInterstitialAd.show();
+			} else if (Heyzap.HZInterstitialAd.IsAvailable()) {
+				Heyzap.HZInterstitialAd.Show();
 				once = false;
 			} else if (admob.Admob.Instance().isInterstitialReady()) {
 				admob.Admob.Instance().showInterstitial();

@@ -159,9 +159,9 @@ public class SelectCar : MonoBehaviour {
                 addForCar2Viewed = true;
                 once = false;
             }
-            else if(HZInterstitialAd.isAvailable())
+            else if(HZInterstitialAd.IsAvailable())
             {
-                HZInterstitialAd.show();
+                HZInterstitialAd.Show();
                 addForCar2Viewed = true;
                 once = false;
             }
@@ -184,9 +184,9 @@ public class SelectCar : MonoBehaviour {
                 addForCar3Viewed = true;
                 once = false;
             }
-            else if (HZInterstitialAd.isAvailable())
+            else if (HZInterstitialAd.IsAvailable())
             {
-                HZInterstitialAd.show();
+                HZInterstitialAd.Show();
                 addForCar3Viewed = true;
                 once = false;
             }

@@ -37,8 +37,8 @@ public class fallinwater : MonoBehaviour {
                     Advertisement.Show();
                     once = false;
                 }
-				else if (Heyzap.HZInterstitialAd.isAvailable()) {
-					Heyzap.HZInterstitialAd.show();
+				else if (Heyzap.HZInterstitialAd.IsAvailable()) {
+					Heyzap.HZInterstitialAd.Show();
 					once = false;
 				}
 				else if (admob.Admob.Instance().isInterstitialReady()) {

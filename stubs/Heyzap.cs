@@ -27,11 +27,6 @@ namespace Heyzap
             return fetched;
         }
 
-        public static bool isAvailable()
-        {
-            return IsAvailable();
-        }
-
         public static void Show()
         {
             if (fetched)
@@ -39,11 +34,6 @@ namespace Heyzap
                 fetched = false;
                 Console.WriteLine("Heyzap interstitial");
             }
-        }
-
-        public static void show()
-        {
-            Show();
         }
     }
 }
