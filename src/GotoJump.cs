@@ -48,10 +48,10 @@ public class GotoJump : MonoBehaviour {
     void OnTriggerEnter(Collider other)
     {
      // the random function below generating random values below 12
-        int a = (int)Random.Range(0,12);
-        // The int overload excludes 12, so a is 0 to 11 and spawnPositions needs at least 12
-        // entries.
-        Debug.Log("Random value is :  " + a);
+        int spawnIndex = Random.Range(0,12);
+        // The int overload excludes 12, so spawnIndex is 0 to 11 and spawnPositions needs at least
+        // 12 entries.
+        Debug.Log("Random value is :  " + spawnIndex);
 
         Debug.Log("Car Entered");
 	  
@@ -60,9 +60,9 @@ public class GotoJump : MonoBehaviour {
 		{
             // making change in the initial rover1 object instance
             Debug.Log("position Changed");
-            // All three rovers share spawn index a, taking its position and rotation.
-            rover1.transform.position = spawnPositions[a].transform.position; 
-            rover1.transform.rotation = spawnPositions[a].transform.rotation;
+            // All three rovers share spawnIndex, taking its position and rotation.
+            rover1.transform.position = spawnPositions[spawnIndex].transform.position; 
+            rover1.transform.rotation = spawnPositions[spawnIndex].transform.rotation;
             // Clearing both velocities before Sleep leaves the rover at rest until a force or
             // collision wakes it.
             rover1.GetComponent<Rigidbody>().velocity = Vector3.zero;
@@ -74,8 +74,8 @@ public class GotoJump : MonoBehaviour {
 
         if (rover2)
         {
-            rover2.transform.position = spawnPositions[a].transform.position;
-            rover2.transform.rotation = spawnPositions[a].transform.rotation;
+            rover2.transform.position = spawnPositions[spawnIndex].transform.position;
+            rover2.transform.rotation = spawnPositions[spawnIndex].transform.rotation;
             rover2.GetComponent<Rigidbody>().velocity = Vector3.zero;
             rover2.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
             rover2.GetComponent<Rigidbody>().Sleep();
@@ -85,8 +85,8 @@ public class GotoJump : MonoBehaviour {
 
         if (rover3)
         {
-            rover3.transform.position = spawnPositions[a].transform.position;
-            rover3.transform.rotation = spawnPositions[a].transform.rotation;
+            rover3.transform.position = spawnPositions[spawnIndex].transform.position;
+            rover3.transform.rotation = spawnPositions[spawnIndex].transform.rotation;
             rover3.GetComponent<Rigidbody>().velocity = Vector3.zero;
             rover3.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
             rover3.GetComponent<Rigidbody>().Sleep();
